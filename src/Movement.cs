@@ -82,6 +82,7 @@ public class Movement : MonoBehaviour
     /// </summary>
     public void DoneDrinking(){
         drinking = false;
+        anim.SetFloat("speed", 0);
     }
     
     void Reset(){

@@ -34,8 +34,8 @@ namespace UnityEngine
     public static class Input
     {
         public static bool mouseHeld, mouseUp;
-        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
+        public static bool GetMouseButton(int button) => mouseHeld;
+        public static bool GetMouseButtonUp(int button) => mouseUp;
     }
 
     public static class PlayerPrefs
