@@ -18,11 +18,11 @@ public class DrunkController : MonoBehaviour
 
         // The fallback name is built from the saved level, so a canal restart resumes at the last
         // station reached.
-        stationLevel = PlayerPrefs.GetString("SL", "Station" + (drunkLevel + 1).ToString());
+        stationLevel = PlayerPrefs.GetString("SL", "Station" + (drunkLevel + 1));
 
         Transform temp = GameObject.Find(stationLevel).transform;
 
-        transform.position = new Vector3(temp.transform.position.x, transform.position.y, temp.transform.position.z);
+        transform.position = new Vector3(temp.position.x, transform.position.y, temp.position.z);
 
         Addbeer();
     }
@@ -56,7 +56,7 @@ public class DrunkController : MonoBehaviour
     {
         // At most level 3 places the next station, so the highest station used is Station5.
         if(drunkLevel < 4){
-            GetComponent<Stations>().AddBeer("Station" + (drunkLevel + 2).ToString(),beerPrefab);
+            GetComponent<Stations>().AddBeer("Station" + (drunkLevel + 2),beerPrefab);
         }
        
     }

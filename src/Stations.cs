@@ -5,7 +5,7 @@ public class Stations : MonoBehaviour
     public void AddBeer(string station, GameObject PrefabG){
         Transform beerHolder = GameObject.Find(station).transform;
         // X and Z come from the station, while height keeps the prefab's own Y.
-        Vector3 pos = new Vector3(beerHolder.transform.position.x,PrefabG.transform.position.y, beerHolder.transform.position.z);
+        Vector3 pos = new Vector3(beerHolder.position.x,PrefabG.transform.position.y, beerHolder.position.z);
         Instantiate(PrefabG, pos, Quaternion.identity);
     }
 }
