@@ -20,9 +20,9 @@ public class DrunkController : MonoBehaviour
         // station reached.
         stationLevel = PlayerPrefs.GetString("SL", "Station" + (drunkLevel + 1));
 
-        Transform temp = GameObject.Find(stationLevel).transform;
+        Transform station = GameObject.Find(stationLevel).transform;
 
-        transform.position = new Vector3(temp.position.x, transform.position.y, temp.position.z);
+        transform.position = new Vector3(station.position.x, transform.position.y, station.position.z);
 
         Addbeer();
     }
